@@ -38,7 +38,11 @@ namespace Rendario.Services.Email
 						emailMessage.Attachments.Add(new System.Net.Mail.Attachment(new System.IO.MemoryStream(attach.Data), attach.Name));
 					}
 				}
-				client.Send(emailMessage);
+				using (client)
+				using (emailMessage)
+				{
+					client.Send(emailMessage);
+				}
 			}
 			catch (Exception ex)
 			{

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using System.Threading;
 using Xunit;
 
@@ -19,7 +18,7 @@ namespace Rendario.Services.Email
 			IEmailDispatcher dispatcher = (IEmailDispatcher)Activator.GetObject(typeof(IEmailDispatcher), "tcp://localhost:9998/RENDARIO.Applications.NotificationService.EmailDispatcher");
 			MailMessage message = new MailMessage { From = "a@x.org", To = "b@x.org", Subject = "Hi there", Body = "Hello" };
 			MailHostInfo host = new MailHostInfo { Address = "127.0.0.1", Port = 2526 };
-			Credentials creds = new Credentials { Username = "user", Password = Convert.ToBase64String(Encoding.UTF8.GetBytes("secret")) };
+			Credentials creds = new Credentials { Username = "user", Password = "c2VjcmV0" };
 
 			dispatcher.SendMail(message, host, creds, new[] { new Attachment { Name = "report.txt", Data = new byte[] { 1, 2 } } });
 			smtp.Kill();
